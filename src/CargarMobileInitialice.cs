@@ -23,12 +23,12 @@ public class CargarMobileInitialice : MonoBehaviour
         else if (cargarMobileInitialice != this)
         {
             // The duplicate is destroyed at the end of the frame, but the code below still runs
-            // for it. Its own flag is false, so it calls Initialize again.
+            // for it.
             Destroy(gameObject);
         }
 
         //Creo mobilads
-        if (mobiladscargado == false)
+        if (cargarMobileInitialice.mobiladscargado == false)
         {
 
             MobileAds.Initialize("YOUR_ADMOB_APP_ID");

@@ -39,9 +39,6 @@ public class MovimientoMalo : MonoBehaviour
             // enemies do not act.
             if (transform.position.x - GameObject.Find("Ojos(Clone)").GetComponent<Transform>().position.x < 17){ 
                 if (transform.position.x - GameObject.Find("Ojos(Clone)").GetComponent<Transform>().position.x > -17) {
-                    // This adds to the increment below, so the timer runs about twice as fast
-                    // while the player is in range.
-                    tiempo += Time.deltaTime;
                     //ida
                     if (transform.position.x < posicionFinal && final == false) {
                         transform.position = Vector3.MoveTowards(transform.position, new Vector3(posicionFinal, transform.position.y, transform.position.z), velocidad * Time.deltaTime);
