@@ -52,9 +52,10 @@ public static class Comandos
                 case "move":
                     GameObject objeto = Objeto(p[1]);
                     objeto.transform.position = new Vector3(Numero(p[2]), Numero(p[3]), objeto.transform.position.z);
-                    if (objeto.GetComponent<Rigidbody2D>())
+                    Rigidbody2D cuerpo = objeto.GetComponent<Rigidbody2D>();
+                    if (cuerpo)
                     {
-                        objeto.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
+                        cuerpo.velocity = new Vector2(0, 0);
                     }
                     break;
                 case "show":
