@@ -38,7 +38,7 @@ namespace UnityEngine
         public float aspect;
 
         public static Camera main =>
-            Host.objects.FirstOrDefault(obj => obj.tag == "MainCamera" && obj.active && !obj.destroyed)?.GetComponent<Camera>();
+            Host.objects.FirstOrDefault(obj => obj.tag == "MainCamera" && obj.active)?.GetComponent<Camera>();
     }
 
     public class Animator : Behaviour

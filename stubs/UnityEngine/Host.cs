@@ -21,7 +21,7 @@ namespace UnityEngine
         static bool building;
 
         /// <summary>The live objects of the scene, inactive ones included, earliest first.</summary>
-        public static IEnumerable<GameObject> Objects => objects.Where(obj => !obj.destroyed);
+        public static IEnumerable<GameObject> Objects => objects;
 
         /// <summary>An object outside the scene, for Instantiate to copy.</summary>
         public static GameObject Prefab(string name) => new GameObject(name, false);
@@ -232,7 +232,6 @@ namespace UnityEngine
             gameObject.destroyed = gameObject.destroyCalled = true;
             gameObject.components.ForEach(component => component.destroyed = component.destroyCalled = true);
             objects.Remove(gameObject);
-            contacts.RemoveAll(pair => pair.Item1 == gameObject || pair.Item2 == gameObject);
         }
 
         static Collider2D Collider(GameObject gameObject) =>

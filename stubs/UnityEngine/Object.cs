@@ -83,7 +83,7 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public static GameObject Find(string name) =>
-            Host.objects.FirstOrDefault(obj => obj.name == name && obj.active && !obj.destroyed);
+            Host.objects.FirstOrDefault(obj => obj.name == name && obj.active);
     }
 
     public class Component : Object

@@ -86,7 +86,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) =>
-            Host.objects.Where(obj => obj.active && !obj.destroyed && (layerMask & 1 << obj.layer) != 0)
+            Host.objects.Where(obj => obj.active && (layerMask & 1 << obj.layer) != 0)
                 .SelectMany(obj => obj.components.OfType<Collider2D>())
                 .FirstOrDefault(collider => !collider.destroyCalled && collider.Meets(point, radius));
     }
