@@ -73,9 +73,9 @@ public abstract class Partida : IDisposable
         (O(nombre).GetComponent<SpriteRenderer>()?.sprite ?? O(nombre).GetComponent<UnityEngine.UI.Image>().sprite)?.name;
 
     /// <summary>A copy of a prefab that a script holds, as the game throws it, started by one frame.</summary>
-    protected static GameObject Lanzar(GameObject prefab, float x = 5, bool izquierda = false)
+    protected static GameObject Lanzar(GameObject prefab)
     {
-        GameObject copia = UnityEngine.Object.Instantiate(prefab, new Vector3(x, -1.42f, 0), new Quaternion(0, izquierda ? 180 : 0, 0, 1));
+        GameObject copia = UnityEngine.Object.Instantiate(prefab, new Vector3(5, -1.42f, 0), Quaternion.identity);
         Host.Frame();
         return copia;
     }
