@@ -19,7 +19,7 @@ public class BotonEstado : MonoBehaviour {
             // The flag stays true until a scene load rebuilds this object, so credits show once.
             if (segundaPulsacion==false)
             {
-                if (GameObject.Find("GAMEOVER").activeSelf)
+                if (GameObject.Find("GAMEOVER") != null)
                 {
                     GameObject.Find("GAMEOVER").SetActive(false);
                 }

@@ -80,12 +80,12 @@ public class Caida : MonoBehaviour {
         }
 
         
-        // The level end is at x > 351, and the player must also fall below y -4.5. levelPasado
+        // The level end is at x > 351, and the live player must also fall below y -4.5. levelPasado
         // makes this block run only once per scene load. This line assumes a player clone exists
         // every frame.
         if (GameObject.Find("Ojos(Clone)").GetComponent<Transform>().position.x > 351)
         {
-            if (GameObject.Find("Ojos(Clone)").GetComponent<Transform>().position.y < -4.5f && levelPasado==false)
+            if (GameObject.Find("Ojos(Clone)").GetComponent<Transform>().position.y < -4.5f && levelPasado==false && GameObject.Find("Ojos(Clone)").GetComponent<Mpvimiento_ojo>() != null)
             {
                 
                 escena = SceneManager.GetActiveScene();
@@ -280,7 +280,7 @@ public class Caida : MonoBehaviour {
 
     /// <summary>
     /// Handles a hit on the player. With the "anillo" sprite showing on Anillo, the hit is ignored
-    /// completely. Otherwise the player dies, unless a shield is held and the killer isn't a thrown
+    /// completely. Otherwise the player dies, unless a shield is held and the killer is a thrown
     /// axe or spear, in which case a shield hit is used up instead.
     /// </summary>
     public void Moriresucita(GameObject objeto)
@@ -337,11 +337,9 @@ public class Caida : MonoBehaviour {
             }
 
             //Con escudo se resta un golpe
-            if (objeto == GameObject.Find("Ojos(Clone)") && GameObject.Find("LevelsVariables").GetComponent<Levels>().escudoCogido == true)
+            else if (objeto == GameObject.Find("Ojos(Clone)") && GameObject.Find("LevelsVariables").GetComponent<Levels>().escudoCogido == true)
             {
 
-                // An axe or spear hit while shielded passes the death check above and still
-                // reaches this block, so the shield count drops as well.
                 GameObject.Find("LevelsVariables").GetComponent<Levels>().golpesEscudo = GameObject.Find("LevelsVariables").GetComponent<Levels>().golpesEscudo - 1;
                 GameObject.Find("Ojos(Clone)").GetComponent<Mpvimiento_ojo>().Reproducir(GameObject.Find("Ojos(Clone)").GetComponent<Mpvimiento_ojo>().clip6);
                 if (GameObject.Find("LevelsVariables").GetComponent<Levels>().golpesEscudo == 0)
@@ -350,5 +348,7 @@ public class Caida : MonoBehaviour {
                 }
             }
         }
+        // The weapon's name counts for this hit only.
+        armaMuerte = "noHachaniLanza";
     }
 }

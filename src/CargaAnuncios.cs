@@ -40,8 +40,8 @@ public class CargaAnuncios : MonoBehaviour
     void Update()
     {
 
-        // Requests again every frame until a request is out. The closed handler clears the flag,
-        // so a new ad is loaded after each one is shown.
+        // Requests again every frame until a request is out. The closed and failed handlers clear
+        // the flag, so a new ad is loaded after each one is shown or fails to load.
         if (interestitialSolicitado == false)
         {
             RequestInterstitial();
@@ -69,6 +69,8 @@ public class CargaAnuncios : MonoBehaviour
 
         interstitial.OnAdClosed += this.HandleOnAdClosed;
 
+        interstitial.OnAdFailedToLoad += this.HandleOnAdFailedToLoad;
+
 
     }
 
@@ -79,6 +81,11 @@ public class CargaAnuncios : MonoBehaviour
         interstitial.Destroy();
     }
 
+
+    void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
+    {
+        interestitialSolicitado = false;
+    }
 
     void HandleOnAdLoaded(object sender, System.EventArgs e)
     {

@@ -20,11 +20,13 @@ public class CrearBanner : MonoBehaviour {
 
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
-        // Marks a request as in flight until it loads. Caida checks both flags so it doesn't
-        // request twice.
+        // Marks a request as in flight until it loads or fails. Caida checks both flags so it
+        // doesn't request twice.
         bannerSolicitado = true;
 
         bannerView.OnAdLoaded += this.HandleOnAdLoaded;
+
+        bannerView.OnAdFailedToLoad += this.HandleOnAdFailedToLoad;
     }
 
     // Update is called once per frame
@@ -43,6 +45,11 @@ public class CrearBanner : MonoBehaviour {
             }
         }
 	}
+
+    public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
+    {
+        bannerSolicitado = false;
+    }
 
     public void HandleOnAdLoaded(object sender, EventArgs args)
     {

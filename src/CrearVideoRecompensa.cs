@@ -16,7 +16,7 @@ public class CrearVideoRecompensa : MonoBehaviour {
        
 
         // RewardBasedVideoAd is a shared instance. Each component that starts adds its own
-        // handlers, so a reward can reach several of them.
+        // handlers, and takes them off when destroyed.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         RequestRewardBasedVideo();
     }
@@ -31,6 +31,12 @@ public class CrearVideoRecompensa : MonoBehaviour {
         rewardBasedVideo.OnAdRewarded += this.HandleRewardBasedVideoRewarded;
 
         rewardBasedVideo.OnAdFailedToLoad += this.HandleRewardBasedVideoFailedToLoad;
+    }
+
+    void OnDestroy()
+    {
+        rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
     }
 
     private void HandleRewardBasedVideoFailedToLoad(object sender, AdFailedToLoadEventArgs e)

@@ -157,6 +157,7 @@ public class Levels : MonoBehaviour
             
             nombreJugador = data.nombreJugadorG;
 
+            armaseleccionada = ningunaArma;
             // The spear is checked after the axe, so when both are owned the spear becomes the
             // shown weapon.
             if (hachaCogida)

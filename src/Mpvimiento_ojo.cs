@@ -12,7 +12,7 @@ public class Mpvimiento_ojo : MonoBehaviour
     public GameObject LanzaMano;
     public GameObject LanzaLanzada, HachaLanzada;
     public Rigidbody2D rb;
-    private float velocidad = 4500f;
+    private float velocidad = 450f;
     public bool andando;
     public Animator animator_ojo;
     public bool contactosuelo;
@@ -260,7 +260,7 @@ public class Mpvimiento_ojo : MonoBehaviour
             }
 
             //VOLVER
-            if (Input.GetKeyDown(KeyCode.Escape))
+            if (Input.GetKey(KeyCode.Escape))
             {
                 // The banner ad is destroyed before leaving the scene, and its flags are reset so
                 // it is not destroyed twice.

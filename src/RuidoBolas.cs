@@ -23,6 +23,7 @@ public class RuidoBolas : MonoBehaviour
             if (GetComponent<Rigidbody2D>().velocity.x > 1) {
                
                 audiosource.clip = clip2;
+                audiosource.mute = false;
                 audiosource.Play();
           }
         }

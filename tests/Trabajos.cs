@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>One test for each job of ../shared/jobs.md, played as the example program plays it.</summary>
@@ -241,6 +242,13 @@ public class Trabajos : Partida
         Assert.Equal(0, Veces("sound Mpvimiento_ojo.clip2"));
         Host.Touch(Lanzar(hacha), Jugador);
         Assert.Equal(1, Veces("sound Mpvimiento_ojo.clip2"));
+        Run("frames 152", "click Estado PulsadoContinue");
+        L.escudoCogido = true;
+        L.golpesEscudo = 5;
+        Host.Touch(Lanzar(hacha), Jugador);
+        Run("touch \"Ojos(Clone)\" Sierra", "frames 1");
+        Assert.Equal(2, Veces("sound Mpvimiento_ojo.clip2"));
+        Assert.Equal(4, L.golpesEscudo);
     }
 
     [Fact]
@@ -366,21 +374,36 @@ public class Trabajos : Partida
         }
         Assert.Equal(3, Veces("sound VideoReward.clip1"));
         Assert.Equal(3, Veces("ad rewarded video shown"));
+        Reiniciar();
+        Jugar();
+        CrearVideoRecompensa anterior = O("VideoReward(Clone)").GetComponent<CrearVideoRecompensa>();
+        SceneManager.LoadScene("segunda");
+        Run("frames 1", "touch \"Ojos(Clone)\" VideoHacha", "frames 5");
+        Assert.True(L.hachaCogida);
+        Assert.False(anterior.primera);
     }
 
     [Fact]
     public void Anuncios()
     {
         Jugar();
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Run("touch \"Ojos(Clone)\" Sierra", "frames 152", "click Estado PulsadoContinue");
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Run("touch \"Ojos(Clone)\" Sierra", "frames 2");
+        Assert.Equal(1, Veces("ad banner failed to load"));
         Assert.Equal(1, Veces("ad banner loaded"));
         Run("frames 495");
         Assert.Equal(0, Veces("ad banner destroyed"));
         Run("frames 5");
         Assert.Equal(1, Veces("ad banner destroyed"));
-        Terminar();
+        Run("move \"Ojos(Clone)\" 352 -5", "frames 2", "click Estado PulsadoContinue");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Run("frames 2");
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Run("frames 2");
         Assert.Equal(1, Veces("ad interstitial closed"));
-        Assert.Equal(2, Veces("ad interstitial requested"));
+        Assert.NotEqual(0, Veces("ad interstitial failed to load"));
         Assert.Equal(2, Veces("ad interstitial loaded"));
         Run("press Escape", "frames 2");
         Assert.Equal("Inicio", Escena);

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad is fetched or shown. Each step prints
-// a line; a load succeeds on the next frame, and a shown ad closes or rewards on the frame after.
+// a line; a load succeeds on the next frame, or fails if the network was down when it was requested, and a
+// shown ad closes or rewards on the frame after.
 using System;
 using UnityEngine;
 
@@ -49,17 +50,19 @@ namespace GoogleMobileAds.Api
 
         void Say(string step) => Console.WriteLine($"ad {kind} {step}");
 
-        internal void Load(Action onLoaded)
+        internal void Load(Action onLoaded, Action onFailed)
         {
             Say("requested");
+            bool reachable = Application.internetReachability != NetworkReachability.NotReachable;
             Host.Later(() =>
             {
-                if (!destroyed)
+                if (destroyed)
                 {
-                    loaded = true;
-                    Say("loaded");
-                    onLoaded();
+                    return;
                 }
+                loaded = reachable;
+                Say(reachable ? "loaded" : "failed to load");
+                (reachable ? onLoaded : onFailed)();
             });
         }
 
@@ -95,11 +98,13 @@ namespace GoogleMobileAds.Api
 
         public event EventHandler<EventArgs> OnAdLoaded;
 
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
         }
 
-        public void LoadAd(AdRequest request) => ad.Load(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+        public void LoadAd(AdRequest request) => ad.Load(() => OnAdLoaded?.Invoke(this, EventArgs.Empty), () => OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs()));
 
         public void Destroy() => ad.Destroy();
     }
@@ -110,11 +115,13 @@ namespace GoogleMobileAds.Api
 
         public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed;
 
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
         public InterstitialAd(string adUnitId)
         {
         }
 
-        public void LoadAd(AdRequest request) => ad.Load(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
+        public void LoadAd(AdRequest request) => ad.Load(() => OnAdLoaded?.Invoke(this, EventArgs.Empty), () => OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs()));
 
         public bool IsLoaded() => ad.loaded;
 
@@ -133,7 +140,7 @@ namespace GoogleMobileAds.Api
 
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
-        public void LoadAd(AdRequest request, string adUnitId) => ad.Load(() => { });
+        public void LoadAd(AdRequest request, string adUnitId) => ad.Load(() => { }, () => OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs()));
 
         public bool IsLoaded() => ad.loaded;
 

@@ -229,6 +229,7 @@ namespace UnityEngine
 
         static void Remove(GameObject gameObject)
         {
+            gameObject.components.OfType<MonoBehaviour>().Where(script => script.awoken).ToList().ForEach(script => Call(script, "OnDestroy"));
             gameObject.destroyed = gameObject.destroyCalled = true;
             gameObject.components.ForEach(component => component.destroyed = component.destroyCalled = true);
             objects.Remove(gameObject);
@@ -247,8 +248,16 @@ namespace UnityEngine
 
         static void Send(MonoBehaviour script, string message, params object[] arguments)
         {
+            if (Receives(script))
+            {
+                Call(script, message, arguments);
+            }
+        }
+
+        static void Call(MonoBehaviour script, string message, params object[] arguments)
+        {
             MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (method != null && Receives(script))
+            if (method != null)
             {
                 Run(() => method.Invoke(script, arguments), script.GetType().Name + "." + message);
             }
