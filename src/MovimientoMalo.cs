@@ -43,10 +43,9 @@ public class MovimientoMalo : MonoBehaviour
                     if (transform.position.x < posicionFinal && final == false) {
                         transform.position = Vector3.MoveTowards(transform.position, new Vector3(posicionFinal, transform.position.y, transform.position.z), velocidad * Time.deltaTime);
                         if (tiempo >= 4.0) {
-                            GameObject clone;
                             // Outbound leg faces right; the axe gets the same rotation the player
                             // uses when throwing rightwards.
-                            clone = Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(transform.rotation.x, 0, -0.95f, transform.rotation.w));
+                            Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(transform.rotation.x, 0, -0.95f, transform.rotation.w));
                             Reproducir(clip1);
                             tiempo = 0;
                         }
@@ -59,9 +58,8 @@ public class MovimientoMalo : MonoBehaviour
                     }
                     else {
                         if (tiempo >= 4.0) {
-                            GameObject clone;
                             // Stationary enemies always throw with the leftward rotation.
-                            clone = Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(-170, 180, transform.rotation.z, transform.rotation.w));
+                            Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(-170, 180, transform.rotation.z, transform.rotation.w));
                             Reproducir(clip1);
                             tiempo = 0;
                         }
@@ -72,8 +70,7 @@ public class MovimientoMalo : MonoBehaviour
                     {
                         transform.position = Vector3.MoveTowards(transform.position, new Vector3(posicionInicial, transform.position.y, transform.position.z), velocidad * Time.deltaTime);
                         if (tiempo >= 4.0) {
-                            GameObject clone;
-                            clone = Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(-170, 180, transform.rotation.z, transform.rotation.w));
+                            Instantiate(HachaLanzada, new Vector3(transform.position.x, transform.position.y, 1), new Quaternion(-170, 180, transform.rotation.z, transform.rotation.w));
                             Reproducir(clip1);
                             tiempo = 0;
                         }
