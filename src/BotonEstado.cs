@@ -40,8 +40,7 @@ public class BotonEstado : MonoBehaviour {
             {
                 GameObject.Find("LevelsVariables").GetComponent<Levels>().pauseGame = false;
                 GameObject.Find("New Sprite").GetComponent<Caida>().ganadorpartida = false;
-                bool guardarTotalPuntos = false;
-                GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(guardarTotalPuntos);
+                GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(false);
                 UnityEngine.SceneManagement.SceneManager.LoadScene("Inicio");
             }
 
@@ -50,8 +49,7 @@ public class BotonEstado : MonoBehaviour {
 
             
             GameObject.Find("LevelsVariables").GetComponent<Levels>().pauseGame = false;
-            bool guardarTotalPuntos = false;
-            GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(guardarTotalPuntos);
+            GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(false);
             // The ad is shown only if already loaded, and the Levels scene loads either way.
             if (GameObject.Find("Anuncios").GetComponent<CargaAnuncios>().interstitial.IsLoaded())
             {

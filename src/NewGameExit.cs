@@ -75,11 +75,9 @@ public class NewGameExit : MonoBehaviour
     }
 
     public void CambioNombre() {
-        bool cambiarnombre = true;
         // Reads the visible text of the field, so an empty entry stores an empty name.
         GameObject.Find("LevelsVariables").GetComponent<Levels>().nombreJugador = GameObject.Find("TextoNombre").GetComponent<Text>().text;
-        // The true flag is passed through to the save call.
-        GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(cambiarnombre);
+        GameObject.Find("LevelsVariables").GetComponent<Levels>().GuardarDatosMem(true);
     }
 
 
