@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Axe thrown by the boss at the player; any trigger it touches goes on to Moriresucita.
+/// Axe thrown by an enemy or the boss; any trigger it touches goes on to Moriresucita.
 /// </summary>
 public class LanzamientoHachaMalo : MonoBehaviour
 {
